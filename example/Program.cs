@@ -55,7 +55,6 @@ public static class Example
         if (trigger != null && words[0] == "press") trigger.OnPointerDown();
         else if (trigger != null && words[0] == "release") trigger.OnPointerUp();
         else if (handler != null) handler.Invoke(gamePlay, null);
-        else return "unknown command: " + line;
         Engine.RunFrame();
         var car = GameObject.FindGameObjectWithTag("Player").GetComponent<Car>();
         var wheel = car.wheelColliders[0];

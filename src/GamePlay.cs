@@ -78,6 +78,7 @@ public class GamePlay : MonoBehaviour
         if (car == null)
         {
             car = GameObject.FindGameObjectWithTag("Player"); 
+            if (car == null) return;
             // "graphic" must be active at this moment to be found; once hidden it is kept only
             // through f.
             f = GameObject.Find("graphic");

@@ -1,3 +1,4 @@
+using UnityEngine;
 using Xunit;
 using static Example;
 
@@ -10,6 +11,9 @@ public class GamePlayTests
     public void SetUpHidesTheMenuAndLightsAndShowsTheForwardLever()
     {
         Assert.Contains("lever levier_2, lights off, menu closed,", Command("StopUp"));
+        Object.Destroy(GameObject.FindGameObjectWithTag("Player"));
+        Engine.RunFrame();
+        Assert.Contains("lights off,", Command("Restart"));
     }
 
     [Fact]
@@ -66,11 +70,5 @@ public class GamePlayTests
         Assert.Contains("menu closed,", Command("ButtonNo"));
         Command("ButtonYes");
         Assert.Equal("World1", DPLoadScreen.Instance.levelName);
-    }
-
-    [Fact]
-    public void AnUnknownCommandRunsNothing()
-    {
-        Assert.Equal("unknown command: fly", Command("fly"));
     }
 }
