@@ -166,8 +166,7 @@ public class GamePlay : MonoBehaviour
     {
         GOcar = GameObject.FindGameObjectWithTag("Car");
         Destroy(GOcar);
-        GameObject Joystick = GameObject.FindGameObjectWithTag("Joystick");
-        Destroy(Joystick);
+        Destroy(GameObject.FindGameObjectWithTag("Joystick"));
         // The lever returns to forward so that the throttle drives forward again after a restart.
         res.GetComponent<StartCars>().StartGO();
         r.GetComponent<Image>().sprite = image_a;
