@@ -6,7 +6,7 @@ using UnityEngine.EventSystems;
 
 public class GamePlay : MonoBehaviour
 {
-    GameObject f;
+    GameObject lights;
     int rSelected;
 	public Transform res;
 	public GameObject car;
@@ -60,12 +60,12 @@ public class GamePlay : MonoBehaviour
     {
         if (i == 0)
         {
-            f.SetActive(false);
+            lights.SetActive(false);
             i++;
         }
         else
         {
-            f.SetActive(true);
+            lights.SetActive(true);
             i--;
         }
     }
@@ -80,9 +80,9 @@ public class GamePlay : MonoBehaviour
             car = GameObject.FindGameObjectWithTag("Player"); 
             if (car == null) return;
             // "graphic" must be active at this moment to be found; once hidden it is kept only
-            // through f.
-            f = GameObject.Find("graphic");
-            f.SetActive(false);
+            // through lights.
+            lights = GameObject.Find("graphic");
+            lights.SetActive(false);
             res = GameObject.Find("Start").transform;
             image_a = Resources.Load("levier_2", typeof(Sprite)) as Sprite;
             image_b = Resources.Load("levier_3", typeof(Sprite)) as Sprite;
