@@ -14,7 +14,7 @@ public class GamePlay : MonoBehaviour
     public Button left;
     public Button right;
     public Button up;
-    int i = 1;
+    int lightsOff = 1;
     public GameObject r;
     GameObject windowSelected;
     Button buttonNo;
@@ -54,19 +54,19 @@ public class GamePlay : MonoBehaviour
         }
     }
     /// <summary>
-    /// i starts at 1, so the first call shows the overlay, which setup hid, and sets i to 0.
+    /// lightsOff starts at 1, so the first call shows the overlay, which setup hid, and sets it to 0.
     /// </summary>
     public void F()
     {
-        if (i == 0)
+        if (lightsOff == 0)
         {
             lights.SetActive(false);
-            i++;
+            lightsOff++;
         }
         else
         {
             lights.SetActive(true);
-            i--;
+            lightsOff--;
         }
     }
 
